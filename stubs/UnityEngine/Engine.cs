@@ -131,8 +131,7 @@ namespace UnityEngine
         /// </summary>
         public static GameObject Find(string name)
         {
-            return Engine.objects.FirstOrDefault(o => o.activeInHierarchy
-                && (Engine.Path(o) == name || Engine.Path(o).EndsWith("/" + name)));
+            return Engine.objects.FirstOrDefault(o => o.activeInHierarchy && ("/" + Engine.Path(o)).EndsWith("/" + name));
         }
     }
 
