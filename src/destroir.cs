@@ -27,11 +27,10 @@ public class destroir : MonoBehaviour
 
     public float tmp;
 
-    // Start is called before the first frame update
-    void Start()
+    // Update is called once per frame
+    void Update()
     {
-        // The timed check runs only once at Start, so it only destroys when Time.time has already
-        // reached tmp by then.
+        // The timed check runs every frame, so it destroys once Time.time reaches tmp.
         destroirObj();
     }
 
@@ -71,7 +70,8 @@ public class destroir : MonoBehaviour
                 Destroy(this.transform.parent.gameObject);
             }
         }
-        else if (col.gameObject.CompareTag("obstaculo") && tag == destroir.TAG.OBSTACULO)
+        else if (forma == destroir.FORMA.POR_CONTATO && col.gameObject.CompareTag("obstaculo")
+            && tag == destroir.TAG.OBSTACULO)
         {
             //destruir esse objeto ou o pai ao encostar em um obstaculo
             if (this.destroirEste == true)

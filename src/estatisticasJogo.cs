@@ -145,8 +145,9 @@ public class estatisticasJogo : MonoBehaviour
         if (vida == 0 || cronometro <= 0.9f)
         {
             sp.pausarJogo();
-            // Stars saved are the remaining lives, so 3 lives give 3 stars.
-            s.salvarInt("estrela"+SceneManager.GetActiveScene().buildIndex, vida);
+            // A loss earns no stars, so the level keeps the stars saved before it.
+            string estrela = "estrela" + SceneManager.GetActiveScene().buildIndex;
+            s.salvarInt(estrela, PlayerPrefs.GetInt(estrela));
             p.mostrarPainelGameOver();
         }
     }

@@ -45,15 +45,13 @@ public class moverPlataforma : MonoBehaviour
     {
         if(sp.getPausado() == "nao")
         {
-            // The wrap is only applied while unpaused, yet the lerp below always runs, so i may
-            // index past the array if paused at the switch.
             if (i >= posicao.Length)
             {
                 i = 0;
             }
-        }
 
-        // Easing with velPlataforma times deltaTime; the platform keeps moving even while paused.
-        this.transform.position = Vector3.Lerp(this.transform.position, posicao[i], velPlataforma* Time.deltaTime);
+            // Easing with velPlataforma times deltaTime; the platform stops while paused.
+            this.transform.position = Vector3.Lerp(this.transform.position, posicao[i], velPlataforma* Time.deltaTime);
+        }
     }
 }

@@ -16,13 +16,14 @@ public class olharParaMouse : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Looks the player up by its clone name every frame after the first hundredth of a second.
+        // Looks the player up by its clone name, and turns to it, every frame after the first
+        // hundredth of a second.
         if (Time.time >= 0.01f)
         {
             //busca o player pelo seu identificador principal
             bola = GameObject.Find("PLAYER(Clone)").transform;
+            olharMouse();
         }
-        olharMouse();
     }
 
     private void olharMouse()

@@ -25,18 +25,19 @@ public class RegrasTests
     }
 
     [Fact]
-    public void Cronometro_parado_no_seletor_e_abaixo_de_09_perde_com_estrelas_das_vidas()
+    public void Cronometro_parado_no_seletor_e_abaixo_de_09_perde_sem_mudar_as_estrelas()
     {
         novo();
         cmd("click TITULO", "wait 1");
         Assert.Equal("20", texto("Canvas/TEMPO"));
 
         naFase();
+        PlayerPrefs.SetInt("estrela1", 1);
         cmd("hit PLAYER(Clone) BOLHA", "wait 19");
         Assert.False(visivel("Canvas/PAINEL GAMEOVER"));
         cmd("wait 0.1");
         Assert.True(visivel("Canvas/PAINEL GAMEOVER"));
-        Assert.Equal(2, PlayerPrefs.GetInt("estrela1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("estrela1"));
     }
 
     [Fact]
@@ -80,15 +81,16 @@ public class RegrasTests
         destroivel("CENARIO_PAI", destroir.FORMA.POR_CONTATO, destroir.TAG.CENARIO, false);
         destroivel("TEMPO_ESTE", destroir.FORMA.POR_TEMPO, destroir.TAG.NONE, true);
         destroivel("TEMPO_PAI", destroir.FORMA.POR_TEMPO, destroir.TAG.NONE, false);
-        destroivel("TEMPO_FUTURO", destroir.FORMA.POR_TEMPO, destroir.TAG.NONE, true, 1000);
+        destroivel("TEMPO_FUTURO", destroir.FORMA.POR_TEMPO, destroir.TAG.NONE, true, Time.time + 0.5f);
         cmd("hit OBSTACULO_ESTE PAREDE", "hit CENARIO_PAI BOLHA");
         Assert.True(visivel("OBSTACULO_ESTE") && visivel("CENARIO_PAI"));
         Assert.False(visivel("TEMPO_ESTE") || visivel("PAITEMPO_PAI"));
         Assert.True(visivel("TEMPO_FUTURO"));
 
         cmd("hit OBSTACULO_ESTE BOLHA", "hit OBSTACULO_PAI BOLHA", "hit CENARIO_PAI PAREDE", "wait 1");
-        Assert.False(visivel("OBSTACULO_ESTE") || visivel("PAIOBSTACULO_PAI") || visivel("PAICENARIO_PAI"));
-        Assert.True(visivel("PAIOBSTACULO_ESTE") && visivel("TEMPO_FUTURO"));
+        Assert.False(visivel("OBSTACULO_ESTE") || visivel("PAIOBSTACULO_PAI") || visivel("PAICENARIO_PAI")
+            || visivel("TEMPO_FUTURO"));
+        Assert.True(visivel("PAIOBSTACULO_ESTE"));
     }
 
     [Fact]
