@@ -9,7 +9,7 @@ public class btnProximaFase : MonoBehaviour
         //Carrega a cena chamada
         int proxFase = SceneManager.GetActiveScene().buildIndex + 1;
         // The scene name is built from the next build index, so scene "faseN" must sit at build
-        // index N-1+1, i.e. names match build order.
+        // index N, i.e. names match build order.
         SceneManager.LoadScene("fase" + proxFase);
     }
 }

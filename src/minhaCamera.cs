@@ -10,7 +10,7 @@ public class minhaCamera : MonoBehaviour
     //acesso ao transform da camera
     private Transform tr;
 
-    private Transform ObjCidade;
+    private Transform objPlayer;
 
     // Start is called before the first frame update
     void Start()
@@ -24,29 +24,29 @@ public class minhaCamera : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        seguirCidade();
+        seguirPlayer();
     }
 
     /// <summary>
     /// The first frame with no target only looks up the player; following starts the next frame.
     /// </summary>
-    public void seguirCidade()
+    public void seguirPlayer()
     {
         //Verifica se existe o player atual
-        if (!this.ObjCidade)
+        if (!this.objPlayer)
         {
             //se ele exitir, pegar o transform dele
-            this.ObjCidade = GameObject.Find("PLAYER(Clone)").transform;
+            this.objPlayer = GameObject.Find("PLAYER(Clone)").transform;
 
             return;
         }
 
         //verifica se o objeto tem uma posição
-        if (this.ObjCidade)
+        if (this.objPlayer)
         {
             tr.position = new Vector3(
-                this.ObjCidade.position.x,
-                this.ObjCidade.position.y,
+                this.objPlayer.position.x,
+                this.objPlayer.position.y,
                 this.transform.position.z);
         }
     }

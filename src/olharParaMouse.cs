@@ -22,11 +22,11 @@ public class olharParaMouse : MonoBehaviour
         {
             //busca o player pelo seu identificador principal
             bola = GameObject.Find("PLAYER(Clone)").transform;
-            olharMouse();
+            olharBola();
         }
     }
 
-    private void olharMouse()
+    private void olharBola()
     {
         //busca a posição do player
         pos = bola.transform.position;
