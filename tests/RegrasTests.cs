@@ -6,7 +6,7 @@ using Xunit;
 using static Jogo;
 
 /// <summary>
-/// The rules, branches and error paths that the jobs rest on.
+/// The rules, branches and error paths that the game rests on.
 /// </summary>
 public class RegrasTests
 {

@@ -6,12 +6,12 @@ using Xunit;
 using static Jogo;
 
 /// <summary>
-/// One test for each job of ../shared/JOBS.md, through the example's scenes and commands.
+/// One test for each thing the game does, through the example's scenes and commands.
 /// </summary>
 public class TrabalhosTests
 {
     [Fact]
-    public void J1_titulo_abre_o_seletor_e_sair_encerra()
+    public void Titulo_abre_o_seletor_e_sair_encerra()
     {
         novo();
         bool encerrou = false;
@@ -26,7 +26,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J2_seletor_mostra_fase_e_estrelas_e_so_avanca_apos_vencer()
+    public void Seletor_mostra_fase_e_estrelas_e_so_avanca_apos_vencer()
     {
         novo();
         PlayerPrefs.SetInt("fase1", 1);
@@ -54,7 +54,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J3_start_carrega_a_fase_escolhida()
+    public void Start_carrega_a_fase_escolhida()
     {
         novo(3);
         cmd("click TITULO", umQuadro, "click START", umQuadro);
@@ -63,7 +63,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J4_bola_nasce_segue_o_ponteiro_e_deixa_rastro()
+    public void Bola_nasce_segue_o_ponteiro_e_deixa_rastro()
     {
         naFase();
         Assert.Equal(posicao("SPAWN"), posicao("PLAYER(Clone)"));
@@ -81,7 +81,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J5_contatos_tiram_vida_dao_tempo_e_destroem()
+    public void Contatos_tiram_vida_dao_tempo_e_destroem()
     {
         naFase();
         cmd("hit PLAYER(Clone) BOLHA");
@@ -102,7 +102,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J6_chegada_vence_salva_e_segue_ou_volta_ao_menu()
+    public void Chegada_vence_salva_e_segue_ou_volta_ao_menu()
     {
         naFase();
         cmd("hit PLAYER(Clone) CHEGADA");
@@ -121,7 +121,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J7_sem_vidas_perde_e_reiniciar_recarrega_com_anuncio()
+    public void Sem_vidas_perde_e_reiniciar_recarrega_com_anuncio()
     {
         naFase();
         cmd("hit PLAYER(Clone) BOLHA", "hit PLAYER(Clone) BOLHA", "hit PLAYER(Clone) BOLHA", "hit PLAYER(Clone) BOLHA");
@@ -143,7 +143,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J8_escape_pausa_tudo_e_retomar_despausa()
+    public void Escape_pausa_tudo_e_retomar_despausa()
     {
         naFase();
         cmd("wait 0.5", "mouse 600 300", "key Escape");
@@ -173,7 +173,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J9_anuncios_pausam_congelam_e_todo_resultado_despausa()
+    public void Anuncios_pausam_congelam_e_todo_resultado_despausa()
     {
         naFase();
         cmd("wait 0.5", "mouse 600 300", "send GAME CONTROLE ShowDefaultAd");
@@ -200,7 +200,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J10_perigos_atiram_andam_pulsam_miram_e_giram()
+    public void Perigos_atiram_andam_pulsam_miram_e_giram()
     {
         naFase();
         Vector3 bola = posicao("PLAYER(Clone)");
@@ -230,7 +230,7 @@ public class TrabalhosTests
     }
 
     [Fact]
-    public void J11_save_cria_le_e_apaga_as_chaves()
+    public void Save_cria_le_e_apaga_as_chaves()
     {
         novo();
         PlayerPrefs.SetInt("fase1", 0);
