@@ -145,9 +145,7 @@ public class estatisticasJogo : MonoBehaviour
         if (vida == 0 || cronometro <= 0.9f)
         {
             sp.pausarJogo();
-            // A loss earns no stars, so the level keeps the stars saved before it.
-            string estrela = "estrela" + SceneManager.GetActiveScene().buildIndex;
-            s.salvarInt(estrela, PlayerPrefs.GetInt(estrela));
+            // A loss saves no stars, so the level keeps the stars saved before it.
             p.mostrarPainelGameOver();
         }
     }
